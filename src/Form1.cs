@@ -36,7 +36,7 @@ namespace WindowsFormsApplication1
         bool gottime = false; //Czy pobrano czas z Internetu?
 
         private System.ComponentModel.IContainer components = null;
-        private System.IO.Ports.SerialPort port;
+        private SerialPort port;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button port_disconnect;
         private System.Windows.Forms.Button port_connect;
@@ -768,7 +768,7 @@ namespace WindowsFormsApplication1
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.port = new System.IO.Ports.SerialPort(this.components);
+            this.port = new SerialPort(this.components);
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.port_peek = new System.Windows.Forms.Button();
             this.port_disconnect = new System.Windows.Forms.Button();
