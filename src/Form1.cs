@@ -713,12 +713,12 @@ namespace WindowsFormsApplication1
             {
                 string str1 = curtz.SelectedItem.ToString();
                 string str2 = goaltz.SelectedItem.ToString();
-                // For "UTC +05:45", Substring(4,3) is "+05" and Substring(8,2) is "45". Every item
-                // must keep this exact layout.
-                TimeSpan ctz = new TimeSpan(Convert.ToInt16(str1.Substring(4, 3)), Convert.ToInt16(str1.Substring(8, 2)), 0);
+                // For "UTC -03:30", Substring(4,3) is "-03" and the sign with Substring(8,2) is
+                // "-30", so both parts count the same way. Every item must keep this exact layout.
+                TimeSpan ctz = new TimeSpan(Convert.ToInt16(str1.Substring(4, 3)), Convert.ToInt16(str1.Substring(4, 1) + str1.Substring(8, 2)), 0);
                 // The 12 h added to both sides cancels out in the subtraction below.
                 ctz += new TimeSpan(12, 0, 0);
-                TimeSpan gtz = new TimeSpan(Convert.ToInt16(str2.Substring(4, 3)), Convert.ToInt16(str2.Substring(8, 2)), 0);
+                TimeSpan gtz = new TimeSpan(Convert.ToInt16(str2.Substring(4, 3)), Convert.ToInt16(str2.Substring(4, 1) + str2.Substring(8, 2)), 0);
                 gtz += new TimeSpan(12, 0, 0);
                 str2 = "";
                 gtz = gtz - ctz;
