@@ -543,7 +543,7 @@ namespace WindowsFormsApplication1
                     // so Math.Abs on each gives the magnitude. For example, device 12:00:00
                     // against system 12:01:30 gives -00:01:30, shown as 00:01:30.
                     timeoftwo = timeoftwo2 - timeoftwo;
-                    if (timeoftwo.Seconds < 0) 
+                    if (timeoftwo.Hours < 0 || timeoftwo.Minutes < 0 || timeoftwo.Seconds < 0)
                     { 
                         clockminsys.ForeColor = Color.Red; 
                     } 
@@ -654,7 +654,7 @@ namespace WindowsFormsApplication1
 
                     TimeSpan clocktime = new TimeSpan(hour, min, sec); // Obliczanie różnicy między czasem z zegara a czasem z sieci
                     worktime = clocktime - worktime;
-                    if (worktime.Seconds < 0)
+                    if (worktime.Hours < 0 || worktime.Minutes < 0 || worktime.Seconds < 0)
                     {
                         clockminweb.ForeColor = Color.Red;
                     }

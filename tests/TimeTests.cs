@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -43,6 +44,7 @@ namespace ClockSetter.Tests
             Pump(300);
             AssertNow(TimeSpan.FromHours(1), Text("timesys"));
             Assert.InRange(TimeSpan.Parse(Text("clockminsys")).TotalSeconds, 3598, 3602);
+            Assert.Equal(Color.Red, Find<Label>("clockminsys").ForeColor);
         }
 
         [Fact]
