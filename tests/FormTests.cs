@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -90,8 +91,9 @@ namespace ClockSetter.Tests
     public class StartTests : FormTests
     {
         [Fact]
-        public void StartShowsBothZoneListsAtUtc()
+        public void StartListsThePortsAndBothZoneListsAtUtc()
         {
+            Assert.Equal(System.IO.Ports.SerialPort.GetPortNames(), Find<ComboBox>("port_name").Items.Cast<string>());
             Assert.Equal("BRAK POŁĄCZENIA", ((StatusStrip)Find<Control>("statusStrip1")).Items["portstatus"].Text);
             foreach (string name in new[] { "curtz", "goaltz" })
             {
