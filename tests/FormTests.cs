@@ -47,6 +47,8 @@ namespace ClockSetter.Tests
 
         protected string Log => Text("richTextBox1");
 
+        protected string Status => ((StatusStrip)Find<Control>("statusStrip1")).Items["portstatus"].Text;
+
         protected bool PortOpen =>
             ((System.IO.Ports.SerialPort)typeof(Form1).GetField("port", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).IsOpen;
 
@@ -94,7 +96,7 @@ namespace ClockSetter.Tests
         public void StartListsThePortsAndBothZoneListsAtUtc()
         {
             Assert.Equal(System.IO.Ports.SerialPort.GetPortNames(), Find<ComboBox>("port_name").Items.Cast<string>());
-            Assert.Equal("BRAK POŁĄCZENIA", ((StatusStrip)Find<Control>("statusStrip1")).Items["portstatus"].Text);
+            Assert.Equal("BRAK POŁĄCZENIA", Status);
             foreach (string name in new[] { "curtz", "goaltz" })
             {
                 ComboBox zones = Find<ComboBox>(name);

@@ -9,8 +9,6 @@ namespace ClockSetter.Tests
     {
         static readonly string[] ConfigFields = { "daylight", "nightlight", "nightstart_h", "nightstart_m", "nightstop_h", "nightstop_m" };
 
-        string Status => ((StatusStrip)Find<Control>("statusStrip1")).Items["portstatus"].Text;
-
         string[] Config => ConfigFields.Select(Text).ToArray();
 
         void ReadConfig()
