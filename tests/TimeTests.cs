@@ -67,12 +67,17 @@ namespace ClockSetter.Tests
         }
 
         [Fact]
-        public void InternetTimeWithoutAServerOnlyLogs()
+        public void InternetTimeWithoutAServerOrAnswerOnlyLogs()
         {
             Find<ComboBox>("webtimeserver").Text = "";
             Check("gettimeweb", true);
             PumpUntil(() => !Find<CheckBox>("gettimeweb").Checked);
             Assert.Contains("BŁĄD: BRAK SERWERA!", Log);
+            Find<ComboBox>("webtimeserver").Text = "127.0.0.2"; // chrony listens on 127.0.0.1 alone
+            Check("gettimeweb", true);
+            PumpUntil(() => !Find<CheckBox>("gettimeweb").Checked, 8000);
+            Assert.Matches("------\nBŁĄD: (?!BRAK SERWERA)", Log);
+            Assert.Equal("00:00:00", Text("timeweb"));
         }
 
         [Fact]
