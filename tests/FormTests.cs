@@ -81,6 +81,13 @@ namespace ClockSetter.Tests
             Assert.True(PortOpen, Log);
         }
 
+        /// <summary>Checks ZEGAR and waits for the controller's first clock reading.</summary>
+        protected void ShowControllerClock()
+        {
+            Check("gettimeclock", true);
+            PumpUntil(() => Text("timeclock") != "00:00:00");
+        }
+
         /// <summary>Asserts that a shown "HH:MM:SS" is this machine's time plus offset, within 2 s.</summary>
         protected static void AssertNow(TimeSpan offset, string shown)
         {

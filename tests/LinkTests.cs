@@ -103,8 +103,7 @@ namespace ClockSetter.Tests
         public void ClockOnDemandStartsAndStops()
         {
             Connect();
-            Check("gettimeclock", true);
-            PumpUntil(() => Text("timeclock") != "00:00:00");
+            ShowControllerClock();
             AssertNow(TimeSpan.Zero, Text("timeclock"));
             Check("gettimeclock", false);
             Pump(1200);

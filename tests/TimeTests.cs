@@ -19,12 +19,6 @@ namespace ClockSetter.Tests
             Check("strefalicz", true);
         }
 
-        void ShowControllerClock()
-        {
-            Check("gettimeclock", true);
-            PumpUntil(() => Text("timeclock") != "00:00:00");
-        }
-
         void GetInternetTime()
         {
             Find<ComboBox>("webtimeserver").Text = "127.0.0.1";
