@@ -306,7 +306,12 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void port_DataReceived(object sender, SerialDataReceivedEventArgs e) // Zbieranie danych i rozpoznawanie typu
         {
-            data = Convert.ToInt16(port.ReadLine());
+            try { data = Convert.ToInt16(port.ReadLine()); }
+            catch (Exception failed)
+            {
+                this.Invoke(new Action(() => richTextBox1.AppendText("----------\nERROR: " + failed.Message + "\n----------\n")));
+                return;
+            }
             // Invoke waits until update has run on the UI thread, so data is logged before the
             // next assignment overwrites it. Each value must be stored in data just before its
             // Invoke.
@@ -341,7 +346,7 @@ namespace WindowsFormsApplication1
                     }
                     catch (Exception failed)
                     {
-                        richTextBox1.AppendText("----------\nERROR: " + failed.Message + "\n----------\n");
+                        this.Invoke(new Action(() => richTextBox1.AppendText("----------\nERROR: " + failed.Message + "\n----------\n")));
                     }
 
                     break;
@@ -358,7 +363,7 @@ namespace WindowsFormsApplication1
                     }
                     catch (Exception failed)
                     {
-                        richTextBox1.AppendText("----------\nERROR: " + failed.Message + "\n----------\n");
+                        this.Invoke(new Action(() => richTextBox1.AppendText("----------\nERROR: " + failed.Message + "\n----------\n")));
                     }
                     break;
 
@@ -381,7 +386,7 @@ namespace WindowsFormsApplication1
                     }
                     catch (Exception failed)
                     {
-                        richTextBox1.AppendText("----------\nERROR: " + failed.Message + "\n----------\n");
+                        this.Invoke(new Action(() => richTextBox1.AppendText("----------\nERROR: " + failed.Message + "\n----------\n")));
                     }
                     break;
             }

@@ -70,10 +70,11 @@ namespace ClockSetter.Tests
             PumpUntil(() => watch.ElapsedMilliseconds >= milliseconds, milliseconds + 1000);
         }
 
-        /// <summary>Starts the controller stand-in, types its path into "Nazwa portu" and clicks POŁĄCZ.</summary>
-        protected void Connect(int light = 512)
+        /// <summary>Starts the controller stand-in (or another python3 program given the same
+        /// arguments), types its path into "Nazwa portu" and clicks POŁĄCZ.</summary>
+        protected void Connect(int light = 512, string program = "stubs/device.py")
         {
-            device = Process.Start(new ProcessStartInfo("python3", $"stubs/device.py {devicePath} {light}")
+            device = Process.Start(new ProcessStartInfo("python3", $"{program} {devicePath} {light}")
             { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true });
             device.StandardOutput.ReadLine();
             Find<ComboBox>("port_name").Text = devicePath;

@@ -100,6 +100,16 @@ namespace ClockSetter.Tests
         }
 
         [Fact]
+        public void AGarbledLineOnlyLogsAndTheNextReadingStillShows()
+        {
+            Connect(light: 345, program: "-c \"import os,sys,time,tty; m,s=os.openpty(); tty.setraw(s); os.symlink(os.ttyname(s),sys.argv[1]); " +
+                "print(flush=True); os.read(m,1); os.write(m,b'x?\\n2\\n'+sys.argv[2].encode()+b'\\n'); time.sleep(60)\"");
+            Click("getcurrent");
+            PumpUntil(() => Text("current") == "345");
+            Assert.Contains("out:2\n----------\nERROR: ", Log);
+        }
+
+        [Fact]
         public void ClockOnDemandStartsAndStops()
         {
             Connect();
