@@ -27,6 +27,7 @@ namespace WindowsFormsApplication1
         int hour = 0;
         int min = 0;
         int sec = 0;
+        TimeSpan devicetime; // hour, min and sec as u_time last showed them, for the time ticks
         TimeSpan recivedtime;
         TimeSpan whenrecived;
         /// <summary>
@@ -296,6 +297,7 @@ namespace WindowsFormsApplication1
         private void u_time(object sender, EventArgs e) // Aktualizowanie zegara
         {
             timeclock.Text = hour.ToString().PadLeft(2,'0') + ":" + min.ToString().PadLeft(2,'0') + ":" + sec.ToString().PadLeft(2, '0');
+            devicetime = new TimeSpan(hour, min, sec);
         }
 
         /// <summary>
@@ -541,9 +543,10 @@ namespace WindowsFormsApplication1
 
                     timesys.Text = time.Hour.ToString().PadLeft(2, '0') + ":" + time.Minute.ToString().PadLeft(2, '0') + ":" + time.Second.ToString().PadLeft(2, '0');
                     TimeSpan timeoftwo = new TimeSpan(time.Hour, time.Minute, time.Second);
-                    // hour, min and sec are written by the serial thread and hold the last clock
-                    // reading from the device; they are 0 until one arrives.
-                    TimeSpan timeoftwo2 = new TimeSpan(hour, min, sec);
+                    // hour, min and sec are written one at a time by the serial thread, so the last
+                    // whole clock reading from the device is taken from devicetime; it is 0 until
+                    // one arrives.
+                    TimeSpan timeoftwo2 = devicetime;
                     // Device time minus system time. All components of a TimeSpan share one sign,
                     // so Math.Abs on each gives the magnitude. For example, device 12:00:00
                     // against system 12:01:30 gives -00:01:30, shown as 00:01:30.
@@ -657,7 +660,7 @@ namespace WindowsFormsApplication1
                         (worktime.Minutes).ToString().PadLeft(2, '0') + ":" +
                         (worktime.Seconds).ToString().PadLeft(2, '0');
 
-                    TimeSpan clocktime = new TimeSpan(hour, min, sec); // Obliczanie różnicy między czasem z zegara a czasem z sieci
+                    TimeSpan clocktime = devicetime; // Obliczanie różnicy między czasem z zegara a czasem z sieci
                     worktime = clocktime - worktime;
                     if (worktime.Hours < 0 || worktime.Minutes < 0 || worktime.Seconds < 0)
                     {
