@@ -655,6 +655,9 @@ namespace WindowsFormsApplication1
                     // 12:00:05 received at local 12:00:02 gives 12:10:05 at local 12:10:02.
                     worktime = recivedtime + (worktime - whenrecived);
                     if (strefalicz.Checked) { worktime += timezonemod; }
+                    // A negative zone can take the sum below 00:00; it wraps into 0..24 h, as the
+                    // DateTime of the system time does.
+                    worktime = DateTime.Today.Add(worktime).TimeOfDay;
                     //Aktualizowanie wskaźnika czasu
                     timeweb.Text = (worktime.Hours).ToString().PadLeft(2, '0') + ":" +
                         (worktime.Minutes).ToString().PadLeft(2, '0') + ":" +
@@ -692,9 +695,9 @@ namespace WindowsFormsApplication1
                     string proto = "";
                     proto = "5";
                     worktime += new TimeSpan(0, 0, 1);
-                    // TimeSpan.Hours is only the hours component, so 24 h or more wraps into Days.
-                    // A negative value gives signed components; the frame is then not 7 characters
-                    // and nothing is sent.
+                    // Wrapped into 0..24 h, as in gettimeweb_ovf_Tick, so the frame is always 7
+                    // characters.
+                    worktime = DateTime.Today.Add(worktime).TimeOfDay;
                     proto += worktime.Hours.ToString().PadLeft(2, '0') + worktime.Minutes.ToString().PadLeft(2, '0') + worktime.Seconds.ToString().PadLeft(2, '0');
                     while (DateTime.Now.Second == (worktime.Seconds - 1)) { }
                     if (proto.Length == 7 && port.IsOpen)

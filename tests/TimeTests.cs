@@ -79,10 +79,12 @@ namespace ClockSetter.Tests
         {
             Connect();
             ShowControllerClock();
-            UseZone("UTC -03:30");
+            Find<ComboBox>("curtz").SelectedItem = "UTC +12:45";
+            UseZone("UTC -12:00"); // 24:45 back, so always past 00:00
             GetInternetTime();
+            TimeSpan offset = new TimeSpan(-24, -45, 0);
+            AssertNow(offset, Text("timeweb"));
             Click("websend");
-            TimeSpan offset = new TimeSpan(-3, -30, 0);
             PumpUntil(() => Text("timeclock").StartsWith((DateTime.Now + offset).ToString("HH:mm")));
             AssertNow(offset, Text("timeclock"));
         }
