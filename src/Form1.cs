@@ -699,7 +699,9 @@ namespace WindowsFormsApplication1
                     // characters.
                     worktime = DateTime.Today.Add(worktime).TimeOfDay;
                     proto += worktime.Hours.ToString().PadLeft(2, '0') + worktime.Minutes.ToString().PadLeft(2, '0') + worktime.Seconds.ToString().PadLeft(2, '0');
-                    while (DateTime.Now.Second == (worktime.Seconds - 1)) { }
+                    // The server's seconds tick with the local ones, so this holds the frame until
+                    // the local clock leaves the second it was worked out in.
+                    while (DateTime.Now.Second == controltime.Second) { }
                     if (proto.Length == 7 && port.IsOpen)
                     {
                         port.Write(proto);
