@@ -479,7 +479,7 @@ namespace WindowsFormsApplication1
             if(port.IsOpen) { port.Close(); }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void port_peek_Click(object sender, EventArgs e)
         {
             if(COMpeek.Visible)
             {
@@ -496,7 +496,7 @@ namespace WindowsFormsApplication1
         /// Sends the same "4" whether the box is being checked or unchecked. Nothing is sent while
         /// the port is closed.
         /// </summary>
-        private void checkBox1_CheckedChanged(object sender, EventArgs e) // PRZYCISK DO WŁĄCZANIA/WYŁĄCZANIA ZEGARA NA ŻĄDANIE (OUT:4)
+        private void gettimeclock_CheckedChanged(object sender, EventArgs e) // PRZYCISK DO WŁĄCZANIA/WYŁĄCZANIA ZEGARA NA ŻĄDANIE (OUT:4)
         {
             if(port.IsOpen)
             {
@@ -532,7 +532,7 @@ namespace WindowsFormsApplication1
         /// Neither timer has an Interval set in InitializeComponent, so both tick at the Windows
         /// Forms default of 100 ms.
         /// </summary>
-        private void gettime_Tick(object sender, EventArgs e) // OBSŁUGA SYSTEMU CZASU
+        private void gettimesystem_ovf_Tick(object sender, EventArgs e) // OBSŁUGA SYSTEMU CZASU
         {
             try {
                 if (gettimesystem.Checked)
@@ -873,7 +873,7 @@ namespace WindowsFormsApplication1
             this.port_peek.TabIndex = 6;
             this.port_peek.Text = "PODGLĄD PORTU COM";
             this.port_peek.UseVisualStyleBackColor = true;
-            this.port_peek.Click += new System.EventHandler(this.button1_Click);
+            this.port_peek.Click += new System.EventHandler(this.port_peek_Click);
             // 
             // port_disconnect
             // 
@@ -1254,7 +1254,7 @@ namespace WindowsFormsApplication1
             this.gettimeclock.TabIndex = 1;
             this.gettimeclock.Text = "ZEGAR";
             this.gettimeclock.UseVisualStyleBackColor = true;
-            this.gettimeclock.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.gettimeclock.CheckedChanged += new System.EventHandler(this.gettimeclock_CheckedChanged);
             // 
             // timeclock
             // 
@@ -1292,7 +1292,7 @@ namespace WindowsFormsApplication1
             // 
             // gettimesystem_ovf
             // 
-            this.gettimesystem_ovf.Tick += new System.EventHandler(this.gettime_Tick);
+            this.gettimesystem_ovf.Tick += new System.EventHandler(this.gettimesystem_ovf_Tick);
             // 
             // gettimeweb_ovf
             // 
