@@ -445,8 +445,7 @@ namespace WindowsFormsApplication1
 
             // Frame is "3" followed by four fields, each padded to four digits. Day 500, night 20,
             // and 22:00 to 07:00 give "3" "0500" "0020" "2200" "0700", 17 characters in all.
-            string proto = "";
-            proto = "3";
+            string proto = "3";
             proto += daylight_value.ToString().PadLeft(4,'0');
             proto += nightlight_value.ToString().PadLeft(4, '0');
             proto += nightstart_value.ToString().PadLeft(4, '0');
@@ -543,14 +542,13 @@ namespace WindowsFormsApplication1
 
                     timesys.Text = time.Hour.ToString().PadLeft(2, '0') + ":" + time.Minute.ToString().PadLeft(2, '0') + ":" + time.Second.ToString().PadLeft(2, '0');
                     TimeSpan timeoftwo = new TimeSpan(time.Hour, time.Minute, time.Second);
-                    // hour, min and sec are written one at a time by the serial thread, so the last
-                    // whole clock reading from the device is taken from devicetime; it is 0 until
-                    // one arrives.
-                    TimeSpan timeoftwo2 = devicetime;
-                    // Device time minus system time. All components of a TimeSpan share one sign,
-                    // so Math.Abs on each gives the magnitude. For example, device 12:00:00
-                    // against system 12:01:30 gives -00:01:30, shown as 00:01:30.
-                    timeoftwo = timeoftwo2 - timeoftwo;
+                    // Device time minus system time. hour, min and sec are written one at a time
+                    // by the serial thread, so the last whole clock reading from the device is
+                    // taken from devicetime; it is 0 until one arrives. All components of a
+                    // TimeSpan share one sign, so Math.Abs on each gives the magnitude. For
+                    // example, device 12:00:00 against system 12:01:30 gives -00:01:30, shown as
+                    // 00:01:30.
+                    timeoftwo = devicetime - timeoftwo;
                     if (timeoftwo.Hours < 0 || timeoftwo.Minutes < 0 || timeoftwo.Seconds < 0)
                     { 
                         clockminsys.ForeColor = Color.Red; 
@@ -572,8 +570,7 @@ namespace WindowsFormsApplication1
         {
             try
             {
-                string proto = "";
-                proto = "5";
+                string proto = "5";
                 DateTime time = DateTime.Now;
                 if (strefalicz.Checked) { time += timezonemod; }
                 // The time one second ahead is sent. For example, at 14:03:59 the frame is
@@ -659,12 +656,11 @@ namespace WindowsFormsApplication1
                     // DateTime of the system time does.
                     worktime = DateTime.Today.Add(worktime).TimeOfDay;
                     //Aktualizowanie wskaźnika czasu
-                    timeweb.Text = (worktime.Hours).ToString().PadLeft(2, '0') + ":" +
-                        (worktime.Minutes).ToString().PadLeft(2, '0') + ":" +
-                        (worktime.Seconds).ToString().PadLeft(2, '0');
+                    timeweb.Text = worktime.Hours.ToString().PadLeft(2, '0') + ":" +
+                        worktime.Minutes.ToString().PadLeft(2, '0') + ":" +
+                        worktime.Seconds.ToString().PadLeft(2, '0');
 
-                    TimeSpan clocktime = devicetime; // Obliczanie różnicy między czasem z zegara a czasem z sieci
-                    worktime = clocktime - worktime;
+                    worktime = devicetime - worktime; // Obliczanie różnicy między czasem z zegara a czasem z sieci
                     if (worktime.Hours < 0 || worktime.Minutes < 0 || worktime.Seconds < 0)
                     {
                         clockminweb.ForeColor = Color.Red;
@@ -692,8 +688,7 @@ namespace WindowsFormsApplication1
                     TimeSpan worktime = new TimeSpan(controltime.Hour, controltime.Minute, controltime.Second);
                     worktime = recivedtime + (worktime - whenrecived);
                     if (strefalicz.Checked) { worktime += timezonemod; }
-                    string proto = "";
-                    proto = "5";
+                    string proto = "5";
                     worktime += new TimeSpan(0, 0, 1);
                     // Wrapped into 0..24 h, as in gettimeweb_ovf_Tick, so the frame is always 7
                     // characters.
