@@ -203,8 +203,8 @@ namespace WindowsFormsApplication1
             {
                 // The buttons are enabled only after Open succeeds. A bad baud text or a busy port
                 // goes to the catch and leaves the form disconnected.
-                port.PortName = port_name.Text.ToString();
-                port.BaudRate = Convert.ToInt32(port_speed.Text.ToString());
+                port.PortName = port_name.Text;
+                port.BaudRate = Convert.ToInt32(port_speed.Text);
                 port.Open();
                 port_connect.Enabled = false;
                 port_disconnect.Enabled = true;
@@ -419,29 +419,29 @@ namespace WindowsFormsApplication1
 
             // Non-numeric text or a value outside Int16 throws; the catch logs it and nothing is
             // sent. Fields parsed before the failing one keep their new values.
-            daylight_value = Convert.ToInt16(daylight.Text.ToString());
+            daylight_value = Convert.ToInt16(daylight.Text);
             // Thresholds are clamped to 0..1024, and the clamped value is written back so the box
             // shows what is sent.
             if (daylight_value > 1024) { daylight_value = 1024; daylight.Text = daylight_value.ToString(); }
             if (daylight_value < 0) { daylight_value = 0; daylight.Text = daylight_value.ToString(); }
-            nightlight_value = Convert.ToInt16(nightlight.Text.ToString());
+            nightlight_value = Convert.ToInt16(nightlight.Text);
             if (nightlight_value > 1024) { nightlight_value = 1024; nightlight.Text = nightlight_value.ToString(); }
             if (nightlight_value < 0) { nightlight_value = 0; nightlight.Text = nightlight_value.ToString(); }
-            int test = Convert.ToInt16(nightstart_h.Text.ToString());
+            int test = Convert.ToInt16(nightstart_h.Text);
             // An hour outside 0..23 becomes 22 (start) or 07 (stop), and a minute outside 0..59
             // becomes 00. The box is rewritten and parsed again, so it shows what is sent.
             if (test > 23 || test < 0) { nightstart_h.Text = "22"; }
             // Night times are packed as HHMM; for example, 22:30 gives 2230.
-            nightstart_value = Convert.ToInt16(nightstart_h.Text.ToString())*100;
-            test = Convert.ToInt16(nightstart_m.Text.ToString());
+            nightstart_value = Convert.ToInt16(nightstart_h.Text)*100;
+            test = Convert.ToInt16(nightstart_m.Text);
             if (test > 59 || test < 0) { nightstart_m.Text = "00"; }
-            nightstart_value += Convert.ToInt16(nightstart_m.Text.ToString());
-            test = Convert.ToInt16(nightstop_h.Text.ToString());
+            nightstart_value += Convert.ToInt16(nightstart_m.Text);
+            test = Convert.ToInt16(nightstop_h.Text);
             if (test > 23 || test < 0) { nightstop_h.Text = "07"; }
-            nightstop_value = Convert.ToInt16(nightstop_h.Text.ToString()) * 100;
-            test = Convert.ToInt16(nightstop_m.Text.ToString());
+            nightstop_value = Convert.ToInt16(nightstop_h.Text) * 100;
+            test = Convert.ToInt16(nightstop_m.Text);
             if (test > 59 || test < 0) { nightstop_m.Text = "00"; }
-            nightstop_value += Convert.ToInt16(nightstop_m.Text.ToString());
+            nightstop_value += Convert.ToInt16(nightstop_m.Text);
 
             // Frame is "3" followed by four fields, each padded to four digits. Day 500, night 20,
             // and 22:00 to 07:00 give "3" "0500" "0020" "2200" "0700", 17 characters in all.
